@@ -498,7 +498,7 @@ namespace JalnoRo
         {
             // Outside this range it returns early without clearing, so the dialog keeps the
             // previous file's tags.
-            if (currentPhotoIndex < 0 || currentPhotoIndex >= numPhotos - 1)
+            if (currentPhotoIndex < 0 || currentPhotoIndex >= numPhotos)
                 return;
 
             exifDialog.Text = "EXIF: " + Path.GetFileNameWithoutExtension(photos[currentPhotoIndex]);
