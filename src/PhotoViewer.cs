@@ -104,7 +104,7 @@ namespace JalnoRo
                 basePath = args[1];
             else
             {
-                var deBugPath = System.IO.Directory.GetCurrentDirectory() + @"\BRINENEX";
+                var deBugPath = Path.Combine(System.IO.Directory.GetCurrentDirectory(), "BRINENEX");
                 if (System.IO.Directory.Exists(deBugPath))
                     basePath = deBugPath;
                 else
@@ -135,7 +135,7 @@ namespace JalnoRo
             // the array on the final file.
             virtualPhotoNumber = new int[numPhotosToDisplay + 2];
 
-            var saPath = basePath + @"\_sa.txt";
+            var saPath = Path.Combine(basePath, "_sa.txt");
             if (File.Exists(saPath))
             {
                 // The first line is the subtitle for the SA title screen and the second for the CR
@@ -151,7 +151,7 @@ namespace JalnoRo
                 // stepped over at startup when it sorts first, and the adjustment then keeps the
                 // counter starting at 1.
                 numPhotosToDisplay--;
-                if (photos[0].EndsWith(@"\_sa.txt"))
+                if (Path.GetFileName(photos[0]) == "_sa.txt")
                 {
                     currentPhotoIndex++;
                     currentPhotoIndexAdjustment--;
@@ -164,7 +164,7 @@ namespace JalnoRo
             for (var i = 0; i < numPhotosToDisplay; i++)
             {
                 virtualPhotoNumber[i] = numVirtualPhotosToDisplay;
-                if (!photos[i].EndsWith("/_sa.txt"))
+                if (Path.GetFileName(photos[i]) != "_sa.txt")
                 {
                     numVirtualPhotosToDisplay += NumberOfVirtualPhotosThisFilenameCountsAs(photos[i]);
                 }
@@ -867,7 +867,7 @@ namespace JalnoRo
                         // again.
                         displayedCategory = "";
                         currentPhotoIndex = 0;
-                        if (photos[0].EndsWith(@"\_sa.txt"))
+                        if (Path.GetFileName(photos[0]) == "_sa.txt")
                             currentPhotoIndex++;
                         ShowPhoto(1);
                     }
@@ -893,7 +893,7 @@ namespace JalnoRo
                     process.StartInfo.Arguments = photos[currentPhotoIndex];
                     break;
                 case Keys.O:
-                    Process.Start(Application.StartupPath + @"\Order!.mkv");
+                    Process.Start(Path.Combine(Application.StartupPath, "Order!.mkv"));
                     break;
                 case Keys.R:
                     if (pictureBoxPhoto.Image != null)
