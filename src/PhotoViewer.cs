@@ -890,7 +890,8 @@ namespace JalnoRo
                 case Keys.E:
                     var process = new Process();
                     process.StartInfo.FileName = @"C:\Program Files\Adobe\Adobe Photoshop 2025\Photoshop.exe";
-                    process.StartInfo.Arguments = photos[currentPhotoIndex];
+                    process.StartInfo.Arguments = "\"" + photos[currentPhotoIndex] + "\"";
+                    process.Start();
                     break;
                 case Keys.O:
                     Process.Start(Path.Combine(Application.StartupPath, "Order!.mkv"));
