@@ -166,7 +166,7 @@ namespace JalnoRo
                 virtualPhotoNumber[i] = numVirtualPhotosToDisplay;
                 if (Path.GetFileName(photos[i]) != "_sa.txt")
                 {
-                    numVirtualPhotosToDisplay += NumberOfVirtualPhotosThisFilenameCountsAs(photos[i]);
+                    numVirtualPhotosToDisplay += NumberOfVirtualPhotosThisFilenameCountsAs(Path.GetFileName(photos[i]));
                 }
             }
             virtualPhotoNumber[numPhotosToDisplay] = numVirtualPhotosToDisplay;
