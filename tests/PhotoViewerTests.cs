@@ -35,6 +35,9 @@ namespace JalnoRo.Tests
                     File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.jpg"), Path.Combine(ShowFolder, name));
             Directory.SetCurrentDirectory(folder);
             Form = new PhotoViewer();
+            // The schedule runs a whole day from now, so no countdown shows whatever the hour.
+            Set("timeAtBeginning", DateTime.Now);
+            Set("totalSecondsAvailableForSlideShow", 86400.0);
         }
 
         public void Press(params Keys[] keys)
@@ -289,6 +292,7 @@ namespace JalnoRo.Tests
             using (var v = new Viewer("NA a.jpg", "NA b.jpg", "NA c.jpg"))
             {
                 var timer = v.Get<System.Windows.Forms.Timer>("timerHadBetterMoveAlong");
+                v.Set("timeAtBeginning", DateTime.MinValue);
                 v.Press(Keys.Right);
                 Assert.False(timer.Enabled);
 
