@@ -305,6 +305,8 @@ namespace JalnoRo
         /// <param name="delta"></param>
         private void ShowCategory(string title, string subTitle, int delta)
         {
+            if (pictureBoxPhoto.Image != null)
+                pictureBoxPhoto.Image.Dispose();
             pictureBoxPhoto.Image = null;
             textBoxCategory.Text = title;
             textBoxCategory.Visible = true;
@@ -384,6 +386,8 @@ namespace JalnoRo
             if (extension == ".jpg" || extension == ".jpeg")
             {
                 var image = new Bitmap(photos[currentPhotoIndex]);
+                if (pictureBoxPhoto.Image != null)
+                    pictureBoxPhoto.Image.Dispose();
                 pictureBoxPhoto.Image = image;
 
                 // This is a 1-based counter among displayed files. Without _sa.txt, index 0 shows

@@ -100,17 +100,23 @@ namespace JalnoRo.Tests
         }
 
         [Fact]
-        public void Left_wraps_from_the_first_file_and_Home_and_End_act_on_the_second_press()
+        public void Left_wraps_from_the_first_file_Home_and_End_act_on_the_second_press_and_left_photos_are_released()
         {
             using (var v = new Viewer("NA a.jpg", "NA b.jpg", "NA c.jpg"))
             {
-                v.Press(Keys.Right, Keys.Left);
+                var box = v.Get<PictureBox>("pictureBoxPhoto");
+                v.Press(Keys.Right);
+                var first = box.Image;
+                v.Press(Keys.Left);
                 Assert.StartsWith("3/3 NA c", v.Title);
+                Assert.Throws<ArgumentException>(() => first.Width);
 
+                var last = box.Image;
                 v.Press(Keys.Home);
                 Assert.Equal("Press the HOME key again to go to first photo", v.Title);
                 v.Press(Keys.Home);
                 Assert.Equal("NATURE", v.Get<TextBox>("textBoxCategory").Text);
+                Assert.Throws<ArgumentException>(() => last.Width);
                 v.Press(Keys.Right);
                 Assert.StartsWith("1/3 NA a", v.Title);
 
