@@ -741,8 +741,8 @@ namespace JalnoRo
         /// <summary>
         /// Weight of one file in the pacing schedule, where an ordinary photo counts 4. A name
         /// ending " C.jpg" gets three times as long, a name starting "Z " a quarter, and a name
-        /// containing " CC " and ending "01" half. Only the ratios matter, since positions are
-        /// divided by the grand total.
+        /// containing " CC " and ending "01" before its extension half. Only the ratios matter,
+        /// since positions are divided by the grand total.
         /// </summary>
         private int NumberOfVirtualPhotosThisFilenameCountsAs(string filename)
         {
@@ -752,7 +752,7 @@ namespace JalnoRo
             if (filename.StartsWith("Z "))
                 return 1;
             else
-                if (filename.Contains(" CC ") && filename.EndsWith("01"))
+                if (filename.Contains(" CC ") && Path.GetFileNameWithoutExtension(filename).EndsWith("01"))
                 return 2;
             else
                 return 4;

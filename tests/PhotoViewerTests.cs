@@ -283,12 +283,12 @@ namespace JalnoRo.Tests
         }
 
         [Fact]
-        public void Weights_count_C_three_times_and_Z_a_quarter()
+        public void Weights_count_C_three_times_Z_a_quarter_and_CC_01_a_half()
         {
-            using (var v = new Viewer("NA a.jpg", "NA b C.jpg", "Z c.jpg"))
+            using (var v = new Viewer("CC Sky CC 01.jpg", "NA a.jpg", "NA b C.jpg", "Z c.jpg"))
             {
-                Assert.Equal(new[] { 0, 4, 16, 17, 17 }, v.Get<int[]>("virtualPhotoNumber"));
-                Assert.Equal(17, v.Get<int>("numVirtualPhotosToDisplay"));
+                Assert.Equal(new[] { 0, 2, 6, 18, 19, 19 }, v.Get<int[]>("virtualPhotoNumber"));
+                Assert.Equal(19, v.Get<int>("numVirtualPhotosToDisplay"));
             }
         }
 
