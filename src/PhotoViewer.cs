@@ -1057,14 +1057,14 @@ namespace JalnoRo
         }
 
         /// <summary>
-        /// Beeps at 440 Hz for half a second unless muted. With A toggled on it also advances, and
-        /// ShowPhoto then rearms the timer for the new photo.
+        /// Beeps at 440 Hz for half a second unless muted. With A toggled on it also advances, short
+        /// of the last file as Right is, and ShowPhoto then rearms the timer for the new photo.
         /// </summary>
         private void timerHadBetterMoveAlong_Tick(object sender, EventArgs e)
         {
             if (!isMuted)
                 System.Console.Beep(440, 500);
-            if (allowTimerToAdvancePhotos)
+            if (allowTimerToAdvancePhotos && currentPhotoIndex < numPhotos - 1)
                 NextPhoto();
         }
 

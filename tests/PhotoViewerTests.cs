@@ -322,7 +322,7 @@ namespace JalnoRo.Tests
         }
 
         [Fact]
-        public void Move_along_tick_advances_only_after_A()
+        public void Move_along_tick_advances_only_after_A_and_not_past_the_last_file()
         {
             using (var v = new Viewer("NA a.jpg", "NA b.jpg"))
             {
@@ -330,6 +330,8 @@ namespace JalnoRo.Tests
                 v.Call("timerHadBetterMoveAlong_Tick", null, EventArgs.Empty);
                 Assert.StartsWith("1/2 NA a", v.Title);
                 v.Press(Keys.A);
+                v.Call("timerHadBetterMoveAlong_Tick", null, EventArgs.Empty);
+                Assert.StartsWith("2/2 NA b", v.Title);
                 v.Call("timerHadBetterMoveAlong_Tick", null, EventArgs.Empty);
                 Assert.StartsWith("2/2 NA b", v.Title);
             }
