@@ -966,8 +966,10 @@ namespace JalnoRo
                 case Keys.L:
                     isLightsOut = !isLightsOut;
                     // Delta 0 redraws the current photo, and lights-out leaves off the EXIF
-                    // summary.
-                    ShowPhoto(0);
+                    // summary. On the start title screen the index is still one before the first
+                    // file, so there is nothing to redraw.
+                    if (currentPhotoIndex >= 0)
+                        ShowPhoto(0);
                     break;
                 case Keys.Q:
                     Close();
