@@ -161,7 +161,7 @@ namespace JalnoRo
             // Builds a running total of weights, where each entry holds the sum for all files
             // before it. For example, weights 4, 12, 4 give 0, 4, 16, and the two tail entries
             // hold the total 20.
-            for (var i = 0; i < numPhotosToDisplay; i++)
+            for (var i = 0; i < numPhotos; i++)
             {
                 virtualPhotoNumber[i] = numVirtualPhotosToDisplay;
                 if (Path.GetFileName(photos[i]) != "_sa.txt")
@@ -169,8 +169,8 @@ namespace JalnoRo
                     numVirtualPhotosToDisplay += NumberOfVirtualPhotosThisFilenameCountsAs(Path.GetFileName(photos[i]));
                 }
             }
-            virtualPhotoNumber[numPhotosToDisplay] = numVirtualPhotosToDisplay;
-            virtualPhotoNumber[numPhotosToDisplay + 1] = numVirtualPhotosToDisplay;
+            virtualPhotoNumber[numPhotos] = numVirtualPhotosToDisplay;
+            virtualPhotoNumber[numPhotos + 1] = numVirtualPhotosToDisplay;
 
             FormBorderStyle = FormBorderStyle.None;
             WindowState = FormWindowState.Maximized;

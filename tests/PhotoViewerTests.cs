@@ -283,13 +283,15 @@ namespace JalnoRo.Tests
         }
 
         [Fact]
-        public void Weights_count_C_three_times_Z_a_quarter_and_CC_01_a_half()
+        public void Weights_count_C_three_times_Z_a_quarter_and_CC_01_a_half_and_sa_txt_nothing()
         {
             using (var v = new Viewer("CC Sky CC 01.jpg", "NA a.jpg", "NA b C.jpg", "Z c.jpg"))
             {
                 Assert.Equal(new[] { 0, 2, 6, 18, 19, 19 }, v.Get<int[]>("virtualPhotoNumber"));
                 Assert.Equal(19, v.Get<int>("numVirtualPhotosToDisplay"));
             }
+            using (var v = new Viewer("_sa.txt", "NA a.jpg", "NA b.jpg"))
+                Assert.Equal(new[] { 0, 0, 4, 8, 8 }, v.Get<int[]>("virtualPhotoNumber"));
         }
 
         [Fact]
