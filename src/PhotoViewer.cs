@@ -396,7 +396,7 @@ namespace JalnoRo
                 string photoCounter = fileIndex.ToString() + "/" + numPhotosToDisplay.ToString();
                 currentPhotoTitle = rtfPrefix;
 
-                var isTimeForNextPhoto = true;
+                var isOnSchedule = true;
                 // The clock starts when the first image is shown, not at program start. The end is
                 // today at meetingEndHour:meetingEndMinute local time, so
                 // totalSecondsAvailableForSlideShow is positive only when the show begins before
@@ -418,7 +418,7 @@ namespace JalnoRo
                     var secondsNowFractionThroughSlideShow = (DateTime.Now.Subtract(timeAtBeginning).TotalSeconds) / totalSecondsAvailableForSlideShow;
                     // On or ahead of schedule keeps the counter in the normal color; behind turns
                     // it red.
-                    isTimeForNextPhoto = secondsNowFractionThroughSlideShow <= photoTimingFractionThroughSlideShow;
+                    isOnSchedule = secondsNowFractionThroughSlideShow <= photoTimingFractionThroughSlideShow;
 
                     var photoTimingFractionThroughNextSlideShow = (double)virtualPhotoNumber[currentPhotoIndex + 1] / numVirtualPhotosToDisplay;
 
@@ -437,7 +437,7 @@ namespace JalnoRo
                         currentPhotoTitle += @"[" + (int)(millisecondsRemaining / 1000) + "] ";
                 }
 
-                if (isTimeForNextPhoto)
+                if (isOnSchedule)
                     currentPhotoTitle += fontColor1;
                 else
                     currentPhotoTitle += fontColorRed;
