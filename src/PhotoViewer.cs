@@ -53,8 +53,8 @@ namespace JalnoRo
         /// 255,178,102 and \cf3 red 255,50,50. Reordering the table changes every color used below.
         /// </summary>
         string rtfPrefix = @"{\rtf1\ansi\deff0{\colortbl;\red200\green200\blue200;\red255\green178\blue102;\red255\green50\blue50;} ";
-        string fontColor1 = @"\cf1 ";
-        string fontColor2 = @"\cf2 ";
+        string fontColorLightGray = @"\cf1 ";
+        string fontColorOrange = @"\cf2 ";
         string fontColorRed = @"\cf3 ";
         string saText = "";
         string crText = "";
@@ -322,7 +322,7 @@ namespace JalnoRo
             string blank = @"  ";
 
 
-            string blanks = fontColor2 + @" Riverbend Shutter Guild  " + fontColor1 + title + blank;
+            string blanks = fontColorOrange + @" Riverbend Shutter Guild  " + fontColorLightGray + title + blank;
             currentPhotoTitle = rtfPrefix +
                 blanks + blanks + blanks + blanks + blanks +
                 blanks + blanks + blanks + blanks + blanks +
@@ -438,14 +438,14 @@ namespace JalnoRo
                 }
 
                 if (isOnSchedule)
-                    currentPhotoTitle += fontColor1;
+                    currentPhotoTitle += fontColorLightGray;
                 else
                     currentPhotoTitle += fontColorRed;
 
 
-                currentPhotoTitle += photoCounter + @" " + fontColor2 + Path.GetFileNameWithoutExtension(photos[currentPhotoIndex]);
+                currentPhotoTitle += photoCounter + @" " + fontColorOrange + Path.GetFileNameWithoutExtension(photos[currentPhotoIndex]);
                 if (!isLightsOut)
-                    currentPhotoTitle += fontColor1 + " " + GetExifData(photos[currentPhotoIndex]);
+                    currentPhotoTitle += fontColorLightGray + " " + GetExifData(photos[currentPhotoIndex]);
                 currentPhotoTitle += "}";
                 richTextBoxTitle.Rtf = currentPhotoTitle;
                 SetMyFocus();
