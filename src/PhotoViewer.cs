@@ -319,14 +319,13 @@ namespace JalnoRo
             // updated, so that press shows the photo itself. At startup this leaves the index one
             // before the first file.
             currentPhotoIndex -= delta;
-            string blank = @"  ";
 
 
-            string blanks = fontColorOrange + @" Riverbend Shutter Guild  " + fontColorLightGray + title + blank;
+            string banner = fontColorOrange + @" Riverbend Shutter Guild  " + fontColorLightGray + title + @"  ";
             currentPhotoTitle = rtfPrefix +
-                blanks + blanks + blanks + blanks + blanks +
-                blanks + blanks + blanks + blanks + blanks +
-                blanks + blanks + blanks + blanks + blanks + "}";
+                banner + banner + banner + banner + banner +
+                banner + banner + banner + banner + banner +
+                banner + banner + banner + banner + banner + "}";
             richTextBoxTitle.Rtf = currentPhotoTitle;
             SetMyFocus();
         }
