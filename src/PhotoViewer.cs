@@ -419,13 +419,13 @@ namespace JalnoRo
                     // it red.
                     isOnSchedule = secondsNowFractionThroughSlideShow <= photoTimingFractionThroughSlideShow;
 
-                    var photoTimingFractionThroughNextSlideShow = (double)virtualPhotoNumber[currentPhotoIndex + 1] / numVirtualPhotosToDisplay;
+                    var nextPhotoTimingFractionThroughSlideShow = (double)virtualPhotoNumber[currentPhotoIndex + 1] / numVirtualPhotosToDisplay;
 
                     // The deadline is when the next file's weighted position falls due, and the
                     // timer fires half a second before it. Once that moment has passed, the
                     // interval floors at 2000 ms, so the beep repeats about every two seconds
                     // until the presenter moves on.
-                    var timeToNext = timeAtBeginning.AddSeconds(photoTimingFractionThroughNextSlideShow * totalSecondsAvailableForSlideShow);
+                    var timeToNext = timeAtBeginning.AddSeconds(nextPhotoTimingFractionThroughSlideShow * totalSecondsAvailableForSlideShow);
                     var remaining = timeToNext - DateTime.Now;
                     var millisecondsRemaining = remaining.TotalSeconds * 1000;
                     timerHadBetterMoveAlong.Interval = Math.Max(2000, (int)millisecondsRemaining-500);
